@@ -26,12 +26,12 @@ namespace X_Ugaritic
             lernDaten = App._mySettings.lernenAlphabet;
             BindingContext = new Frage()
             {
-                fText = string.Format(Resources.übenTitelIntro, lernDaten.Where(p=>p.gelernt==true).Count(), lernDaten.Count)
+                fText = string.Format(Resx.Resources.übenTitelIntro, lernDaten.Where(p=>p.gelernt==true).Count(), lernDaten.Count)
             };
             lbl_frageteilAllg.IsVisible = false;
             
             // Any flow direction text containing "ToLeft" switches the page to right-to-left.
-            FlowDirection = Resources.flowDirection.Contains("ToLeft") ? FlowDirection.RightToLeft : FlowDirection.LeftToRight;
+            FlowDirection = Resx.Resources.flowDirection.Contains("ToLeft") ? FlowDirection.RightToLeft : FlowDirection.LeftToRight;
         }
 
         private async void ContentPage_Appearing(object sender, EventArgs e)
@@ -58,7 +58,7 @@ namespace X_Ugaritic
             {
                 int? stand = 0;
                 if (lernDaten != null) { stand = lernDaten.Count; }
-                await DisplayAlert(Resources.hinweis, string.Format(Resources.mind5, stand), Resources.ok);
+                await DisplayAlert(Resx.Resources.hinweis, string.Format(Resx.Resources.mind5, stand), Resx.Resources.ok);
                 btn_nxtQuestion.IsEnabled = false;
                 btn_results.IsEnabled = false;
             }
@@ -69,7 +69,7 @@ namespace X_Ugaritic
             if (LV_antworten.SelectedItem == null) { return; }
             if ((LV_antworten.SelectedItem as Antwort).aStatus)
             {
-                await DisplayAlert(Resources.hinweisRichtig, string.Format(Resources.antRichtig, frage.fObjekt, (LV_antworten.SelectedItem as Antwort).aText), Resources.ok);
+                await DisplayAlert(Resx.Resources.hinweisRichtig, string.Format(Resx.Resources.antRichtig, frage.fObjekt, (LV_antworten.SelectedItem as Antwort).aText), Resx.Resources.ok);
                 // Counts on the element returned by the last question, not on the tapped answer.
                 aktLernelement.anzRichtig++;
                 aktLernelement.zuLetzt = true;
@@ -80,7 +80,7 @@ namespace X_Ugaritic
                 // it in the message.
                 Int32 nIndex = frage.fAntworten.FindIndex(a => a.aStatus == true);
 
-                await DisplayAlert(Resources.hinweisFalsch, string.Format(Resources.antFalsch, frage.fObjekt, frage.fAntworten[nIndex].aText), Resources.ok);
+                await DisplayAlert(Resx.Resources.hinweisFalsch, string.Format(Resx.Resources.antFalsch, frage.fObjekt, frage.fAntworten[nIndex].aText), Resx.Resources.ok);
                 aktLernelement.anzFalsch++;
                 aktLernelement.zuLetzt = false;
             }

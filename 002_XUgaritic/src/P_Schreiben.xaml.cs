@@ -291,7 +291,7 @@ namespace X_Ugaritic {
             // char. "cancel" starts with 'c' and matches no case.
             switch (action[0].ToString()) {
                 case "↩": //store
-                    XStorage.WriteStorageFile(XStorage.SerializeJson(_oldCharText + "\n\n" + Lbl_latein.Text), "keilschriftText.jsn");
+                    XStorage.WriteStorageFile<string>(XStorage.SerializeJson(_oldCharText + "\n\n" + Lbl_latein.Text), "keilschriftText.jsn");
                     break;
 
                 case "↪": //load

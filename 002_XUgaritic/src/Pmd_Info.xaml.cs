@@ -19,7 +19,7 @@ namespace X_Ugaritic
 		protected async override void OnAppearing()
 		{
 			// Layoutrichtung z.B. wegen Arabisch
-			this.FlowDirection = Resources.flowDirection.Contains("ToLeft") ? FlowDirection.RightToLeft : FlowDirection.LeftToRight;
+			this.FlowDirection = Resx.Resources.flowDirection.Contains("ToLeft") ? FlowDirection.RightToLeft : FlowDirection.LeftToRight;
 			// Topics load once per app run and are reused on later appearances.
 			if (App._info == null)
 				App._info = await XStorage.GetEmbeddedXML<List<Info>>($"{"Info"}_{App._mySettings.sprache}.xml");
@@ -34,7 +34,7 @@ namespace X_Ugaritic
 				this.IsPresented = true;
 			}
 
-			this.Title = Resources.appName;
+			this.Title = Resx.Resources.appName;
 			if (Xamarin.Forms.Device.RuntimePlatform == "Android")
 				this.ToolbarItems.Remove(Btn_goBack);
 
