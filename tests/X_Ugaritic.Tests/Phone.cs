@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xamarin.Forms;
+using X_Ugaritic.AndroidHost;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace X_Ugaritic.Tests
+{
+    // Starts the app on the stand-in phone, each test with a fresh private folder
+    static class Phone
+    {
+        public static string Home;
+
+        public static App StartFresh()
+        {
+            Home = Path.Combine(Path.GetTempPath(), "xug-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Home);
+            Environment.SetEnvironmentVariable("HOME", Home);
+            return Restart();
+        }
+
+        // a new start of the app on the same phone
+        public static App Restart()
+        {
+            App._info = null;
+            AndroidHost.AndroidHost.Dialogs.Clear();
+            AndroidHost.AndroidHost.Answers.Clear();
+            return AndroidHost.AndroidHost.Start();
+        }
+
+        // the page on top of the main NavigationPage
+        public static Page Top(App app) => ((NavigationPage)app.MainPage).CurrentPage;
+
+        public static void Tap(Page page, string toolbarItem) =>
+            ((IMenuItemController)page.ToolbarItems.Single(t => t.Text == toolbarItem)).Activate();
+    }
+}
