@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Xamarin.Forms;
 using X_Ugaritic.AndroidHost;
 using Xunit;
@@ -25,6 +26,8 @@ namespace X_Ugaritic.Tests
         // a new start of the app on the same phone
         public static App Restart()
         {
+            // the app's awaits go on at once, as on the phone's main thread
+            SynchronizationContext.SetSynchronizationContext(null);
             App._info = null;
             AndroidHost.AndroidHost.Dialogs.Clear();
             AndroidHost.AndroidHost.Answers.Clear();
@@ -36,5 +39,9 @@ namespace X_Ugaritic.Tests
 
         public static void Tap(Page page, string toolbarItem) =>
             ((IMenuItemController)page.ToolbarItems.Single(t => t.Text == toolbarItem)).Activate();
+
+        // a key of the writing pad, by its Latin name
+        public static void Key(Page pad, string key) =>
+            ((IButtonController)pad.FindByName<Grid>("Grd_Tastatur").Children.OfType<Button>().Single(b => b.ClassId == key)).SendClicked();
     }
 }

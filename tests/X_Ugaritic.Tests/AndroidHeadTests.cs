@@ -1,0 +1,34 @@
+using System.IO;
+using Xamarin.Forms;
+using Xunit;
+
+namespace X_Ugaritic.Tests
+{
+    public class AndroidHeadTests
+    {
+        [Fact]
+        public void PadStoresAndLoadsItsFileInThePrivateFolderThroughTheHeadsFileHelper()
+        {
+            var app = Phone.StartFresh();
+            Assert.IsType<X_Ugaritic.Droid.FileHelper>(DependencyService.Get<IFileHelper>());
+
+            Phone.Tap(Phone.Top(app), "Write");
+            var pad = Phone.Top(app);
+            Phone.Key(pad, "🗑");
+            Phone.Key(pad, "m");
+            Phone.Key(pad, "l");
+            Phone.Key(pad, "k");
+            AndroidHost.AndroidHost.Answers.Enqueue("↩ Store state");
+            Phone.Tap(pad, "File");
+
+            string file = Path.Combine(Phone.Home, "Documents", "keilschriftText.jsn");
+            Assert.Equal("\"𐎎𐎍𐎋\\n\\n[m][l][k]\"", File.ReadAllText(file));
+
+            Phone.Key(pad, "🗑");
+            AndroidHost.AndroidHost.Answers.Enqueue("↪ Load");
+            Phone.Tap(pad, "File");
+            Assert.Equal("𐎎𐎍𐎋", pad.FindByName<Label>("Lbl_input").Text);
+            Assert.Equal("[m][l][k]", pad.FindByName<Label>("Lbl_latein").Text);
+        }
+    }
+}
