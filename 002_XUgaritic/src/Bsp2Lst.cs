@@ -20,7 +20,7 @@ namespace X_Ugaritic
             //groups  Phonetik / Schriftphonetm.Bsp2Lst
             return new List<string>(value.ToString().Split(';')).Select(s => new { s = s, pos = s.IndexOf(' ') })
             .Where(a => a.pos > 1)
-            .Select(a => new { name = a.s.Substring(0, a.pos), words = a.s.Substring(a.pos) });
+            .Select(a => new { ugWrd = a.s.Substring(0, a.pos), wrds = a.s.Substring(a.pos) });
         }
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {

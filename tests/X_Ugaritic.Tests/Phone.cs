@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -39,6 +40,18 @@ namespace X_Ugaritic.Tests
 
         public static void Tap(Page page, string toolbarItem) =>
             ((IMenuItemController)page.ToolbarItems.Single(t => t.Text == toolbarItem)).Activate();
+
+        // the elements of type T below root, in the order of the page
+        public static IEnumerable<T> All<T>(Xamarin.Forms.Element root) =>
+            ((IElementController)root).LogicalChildren.SelectMany(e => (e is T t ? new[] { t } : new T[0]).Concat(All<T>(e)));
+
+        // the texts of the labels in a list's rows, row by row
+        public static List<string[]> Rows(ListView list) =>
+            ((ITemplatedItemsView<Cell>)list).TemplatedItems.Cast<ViewCell>().Select(c => All<Label>(c.View).Select(l => l.Text).ToArray()).ToList();
+
+        // a finger on a view with a tap gesture
+        public static void Touch(View view) =>
+            view.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(view);
 
         // a key of the writing pad, by its Latin name
         public static void Key(Page pad, string key) =>
