@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
+using System.Threading;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
@@ -56,6 +56,7 @@ namespace X_Ugaritic.AndroidHost
         {
             Init();
             hooked.Clear();
+            SynchronizationContext.SetSynchronizationContext(new MainThread());
             // the app's private folder, which a phone always has
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.DoNotVerify));
             var app = new App();
@@ -106,14 +107,11 @@ namespace X_Ugaritic.AndroidHost
             }
         }
 
-        // The phone's back button: a modal page closes unless it handles the button itself
-        public static async Task Back(App app)
+        // The phone's back button goes to the page on top, a modal one first
+        public static void Back(App app)
         {
             var modals = app.MainPage.Navigation.ModalStack;
-            if (modals.Count == 0)
-                app.MainPage.SendBackButtonPressed();
-            else if (!modals.Last().SendBackButtonPressed())
-                await app.MainPage.Navigation.PopModalAsync();
+            (modals.Count > 0 ? modals.Last() : app.MainPage).SendBackButtonPressed();
         }
     }
 }

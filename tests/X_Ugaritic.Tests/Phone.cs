@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Xamarin.Forms;
 using X_Ugaritic.AndroidHost;
 using Xunit;
@@ -27,8 +26,6 @@ namespace X_Ugaritic.Tests
         // a new start of the app on the same phone
         public static App Restart()
         {
-            // the app's awaits go on at once, as on the phone's main thread
-            SynchronizationContext.SetSynchronizationContext(null);
             App._info = null;
             AndroidHost.AndroidHost.Dialogs.Clear();
             AndroidHost.AndroidHost.Answers.Clear();
