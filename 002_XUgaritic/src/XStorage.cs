@@ -81,8 +81,8 @@ namespace X_Ugaritic
             {
                 return Task.FromResult(File.ReadAllText(localFn));
             }
-            // A missing file yields a null string, not an empty one.
-            return Task.FromResult<string>(null);
+            // A missing file yields the marker "**no*data", so the caller keeps its text.
+            return Task.FromResult("**no*data");
         }
 
         internal static Task<bool> WriteStorageFile<T>(string data, string localFilename)

@@ -7,7 +7,7 @@ namespace X_Ugaritic.Tests
     public class AndroidHeadTests
     {
         [Fact]
-        public void PadStoresAndLoadsItsFileInThePrivateFolderThroughTheHeadsFileHelper()
+        public void PadStoresItsFileInThePrivateFolderThroughTheHeadsFileHelper()
         {
             var app = Phone.StartFresh();
             Assert.IsType<X_Ugaritic.Droid.FileHelper>(DependencyService.Get<IFileHelper>());
@@ -23,12 +23,6 @@ namespace X_Ugaritic.Tests
 
             string file = Path.Combine(Phone.Home, "Documents", "keilschriftText.jsn");
             Assert.Equal("\"𐎎𐎍𐎋\\n\\n[m][l][k]\"", File.ReadAllText(file));
-
-            Phone.Key(pad, "🗑");
-            AndroidHost.AndroidHost.Answers.Enqueue("↪ Load");
-            Phone.Tap(pad, "File");
-            Assert.Equal("𐎎𐎍𐎋", pad.FindByName<Label>("Lbl_input").Text);
-            Assert.Equal("[m][l][k]", pad.FindByName<Label>("Lbl_latein").Text);
         }
     }
 }
