@@ -23,6 +23,15 @@ namespace X_Ugaritic.Tests
             return Restart();
         }
 
+        // a second start, after a first one whose settings were changed as given and saved on sleep
+        public static App StartWith(Action<AppSettings> saved)
+        {
+            var app = StartFresh();
+            saved(App._mySettings);
+            app.SendSleep();
+            return Restart();
+        }
+
         // a new start of the app on the same phone
         public static App Restart()
         {
@@ -35,8 +44,9 @@ namespace X_Ugaritic.Tests
         // the page on top of the main NavigationPage
         public static Page Top(App app) => ((NavigationPage)app.MainPage).CurrentPage;
 
+        // a toolbar item, by its x:Name or its text
         public static void Tap(Page page, string toolbarItem) =>
-            ((IMenuItemController)page.ToolbarItems.Single(t => t.Text == toolbarItem)).Activate();
+            ((IMenuItemController)(page.FindByName<ToolbarItem>(toolbarItem) ?? page.ToolbarItems.Single(t => t.Text == toolbarItem))).Activate();
 
         // the elements of type T below root, in the order of the page
         public static IEnumerable<T> All<T>(Xamarin.Forms.Element root) =>

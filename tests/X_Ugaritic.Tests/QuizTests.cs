@@ -7,14 +7,8 @@ namespace X_Ugaritic.Tests
     public class QuizTests
     {
         // a start whose saved progress has these letters learned
-        static App StartLearned(params int[] letters)
-        {
-            Phone.StartFresh();
-            foreach (int i in letters)
-                App._mySettings.lernenAlphabet[i].gelernt = true;
-            Application.Current.SendSleep();
-            return Phone.Restart();
-        }
+        static App StartLearned(params int[] letters) =>
+            Phone.StartWith(s => { foreach (int i in letters) s.lernenAlphabet[i].gelernt = true; });
 
         static P_Quiz OpenQuiz(App app)
         {
