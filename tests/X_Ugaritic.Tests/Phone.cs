@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Xamarin.Forms;
-using X_Ugaritic.AndroidHost;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -35,6 +34,7 @@ namespace X_Ugaritic.Tests
         // a new start of the app on the same phone
         public static App Restart()
         {
+            // a new process has no topics loaded yet
             App._info = null;
             AndroidHost.AndroidHost.Dialogs.Clear();
             AndroidHost.AndroidHost.Answers.Clear();
