@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -88,12 +86,7 @@ namespace X_Ugaritic.Tests
             Assert.Equal("[][]", Latin(pad));
             Assert.Equal("𐎁𐎚\n\n[][]", Clipboard.GetTextAsync().Result);
 
-            var shown = new StringWriter();
-            var console = Console.Out;
-            Console.SetOut(shown);
-            try { Phone.Tap(pad, "Share Alphabet by:"); }
-            finally { Console.SetOut(console); }
-            Assert.Contains("𐎁𐎚\n\n[][]\n\nshare %{expression}% with:", shown.ToString());
+            Assert.Contains("𐎁𐎚\n\n[][]\n\nshare %{expression}% with:", Phone.Printed(() => Phone.Tap(pad, "Share Alphabet by:")));
         }
 
         [Fact]

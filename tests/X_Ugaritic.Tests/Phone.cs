@@ -60,6 +60,17 @@ namespace X_Ugaritic.Tests
         public static void Touch(View view) =>
             view.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(view);
 
+        // what the stand-ins print while the action runs
+        public static string Printed(Action action)
+        {
+            var printed = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(printed);
+            try { action(); }
+            finally { Console.SetOut(console); }
+            return printed.ToString();
+        }
+
         // a key of the writing pad, by its Latin name
         public static void Key(Page pad, string key) =>
             ((IButtonController)pad.FindByName<Grid>("Grd_Tastatur").Children.OfType<Button>().Single(b => b.ClassId == key)).SendClicked();

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using Xamarin.Forms;
 using Xunit;
@@ -93,12 +91,8 @@ namespace X_Ugaritic.Tests
         {
             var about = Open(Phone.StartFresh(), "Btn_about");
             Assert.Same(about.Children[0], about.CurrentPage);
-            var shown = new StringWriter();
-            var console = Console.Out;
-            Console.SetOut(shown);
-            try { Phone.Touch(Phone.All<Image>(about.CurrentPage).Single(i => i.ClassId == "torleTix")); }
-            finally { Console.SetOut(console); }
-            Assert.Equal("[browser] https://apps-page.example/", shown.ToString().Trim());
+            string printed = Phone.Printed(() => Phone.Touch(Phone.All<Image>(about.CurrentPage).Single(i => i.ClassId == "torleTix")));
+            Assert.Equal("[browser] https://apps-page.example/", printed.Trim());
         }
     }
 }
