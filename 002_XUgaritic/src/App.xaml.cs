@@ -105,7 +105,7 @@ namespace X_Ugaritic
                     _mySettings.lernenAlphabet.Add(new LernElement(item.code_hex, item.arabisch, item.latein));
                 }
                 // neu schreiben der globalen Daten
-                Xamarin.Forms.Application.Current.Properties.Add("appSettings", JsonConvert.SerializeObject(_mySettings));
+                Xamarin.Forms.Application.Current.Properties["appSettings"] = JsonConvert.SerializeObject(_mySettings);
             }
             else
             {

@@ -27,5 +27,12 @@ namespace X_Ugaritic.Tests
             Assert.Equal(30, App._mySettings.lernenAlphabet.Count);
             Assert.True(App._alphabet[3].gelernt);
         }
+
+        [Fact]
+        public void StoredSettingsWithAnEmptyLearningListGetTheListMade()
+        {
+            Phone.StartWith(s => s.lernenAlphabet.Clear());
+            Assert.Equal(30, App._mySettings.lernenAlphabet.Count);
+        }
     }
 }
