@@ -198,8 +198,9 @@ namespace X_Ugaritic {
                         Lbl_input.Text = _oldCharText = _oldCharText.Remove(_oldCharText.Length - 2, 2);
                         // Every key press appends one bracketed group ("[x]" for a letter, "[]"
                         // for a space), so cutting at the last '[' drops the transliteration of
-                        // the same sign removed above.
-                        Lbl_latein.Text = _lateinText = _lateinText.Remove(_lateinText.LastIndexOf('['));
+                        // the same sign removed above. Pasted or loaded text without groups stays.
+                        int klammer = _lateinText.LastIndexOf('[');
+                        if (klammer >= 0) Lbl_latein.Text = _lateinText = _lateinText.Remove(klammer);
                     }
                     break;
 
@@ -230,6 +231,7 @@ namespace X_Ugaritic {
                         // Empty parts are dropped, so a leading separator shifts the
                         // transliteration into the first slot.
                         string[] _pasteText = pasteText.Split(new string[] { "\n\n" }, StringSplitOptions.RemoveEmptyEntries);
+                        if (_pasteText.Length == 0) break; // nur Trenner: nichts einzufügen
                         _oldCharText += _pasteText[0];
                         Lbl_input.Text = _oldCharText;
                         if (_pasteText.Length > 1) {
@@ -288,8 +290,8 @@ namespace X_Ugaritic {
             string action = await DisplayActionSheet(App.GetResxText("localStorageMessage"), "cancel", null, btn[0], btn[1]);
 
             // Both storage options start with an arrow glyph, so the choice is made by its first
-            // char. "cancel" starts with 'c' and matches no case.
-            switch (action[0].ToString()) {
+            // char. "cancel" starts with 'c' and a dismissed sheet (null) matches no case.
+            switch (action?[0].ToString()) {
                 case "↩": //store
                     XStorage.WriteStorageFile<string>(XStorage.SerializeJson(_oldCharText + "\n\n" + Lbl_latein.Text), "keilschriftText.jsn");
                     break;

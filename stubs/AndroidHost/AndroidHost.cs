@@ -14,7 +14,8 @@ namespace X_Ugaritic.AndroidHost
     {
         // Every dialog shown, as printed: title | message | buttons
         public static readonly List<string> Dialogs = new List<string>();
-        // The labels the user presses in the next dialogs; with none, an alert's accept button and an action sheet's cancel
+        // The labels the user presses in the next dialogs; with none, an alert's accept button and an action sheet's cancel;
+        // a queued null dismisses an action sheet (back button or a tap outside), which answers null
         public static readonly Queue<string> Answers = new Queue<string>();
 
         // MessagingCenter keeps only a weak reference to its subscriber
@@ -39,7 +40,9 @@ namespace X_Ugaritic.AndroidHost
             });
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(subscriber, Page.ActionSheetSignalName, (page, a) =>
             {
-                a.SetResult(Show(a.Title, null, a.Buttons.Concat(new[] { a.Destruction, a.Cancel }).ToArray()) ?? a.Cancel);
+                bool answered = Answers.Count > 0;
+                string answer = Show(a.Title, null, a.Buttons.Concat(new[] { a.Destruction, a.Cancel }).ToArray());
+                a.SetResult(answered ? answer : a.Cancel);
             });
         }
 

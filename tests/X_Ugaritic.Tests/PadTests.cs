@@ -87,6 +87,13 @@ namespace X_Ugaritic.Tests
             Assert.Equal("𐎁𐎚\n\n[][]", Clipboard.GetTextAsync().Result);
 
             Assert.Contains("𐎁𐎚\n\n[][]\n\nshare %{expression}% with:", Phone.Printed(() => Phone.Tap(pad, "Share Alphabet by:")));
+
+            // a transliteration without bracket groups stays as it is on backspace
+            Type(pad, "🗑");
+            Clipboard.SetTextAsync("𐎁𐎚\n\nbt").Wait();
+            Type(pad, "📋", "⌫");
+            Assert.Equal("𐎁", Signs(pad));
+            Assert.Equal("bt", Latin(pad));
         }
 
         [Fact]
@@ -100,6 +107,11 @@ namespace X_Ugaritic.Tests
             Assert.Equal("Do you realy want to: |  | ↩ Store state / ↪ Load / cancel", AndroidHost.AndroidHost.Dialogs.Single());
             Assert.Equal("𐎊𐎎", Signs(pad));
             Assert.Equal("[y][m]", Latin(pad));
+
+            // the sheet dismissed with the back button
+            AndroidHost.AndroidHost.Answers.Enqueue(null);
+            Phone.Tap(pad, "File");
+            Assert.Equal("𐎊𐎎", Signs(pad));
 
             AndroidHost.AndroidHost.Answers.Enqueue("↩ Store state");
             Phone.Tap(pad, "File");
