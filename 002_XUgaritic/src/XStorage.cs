@@ -32,10 +32,10 @@ namespace X_Ugaritic
                     return Task.FromResult((T)serializer.Deserialize(reader)); // async
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any read or parse failure returns null instead of a task.
-                return null;
+                // Any read or parse failure is handed on in the task, so awaiting it throws.
+                return Task.FromException<T>(ex);
             }
         }
 
@@ -65,10 +65,10 @@ namespace X_Ugaritic
                     return Task.FromResult((T)serializer.Deserialize(reader)); // async
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {   
-                // A parse failure returns null instead of a task.
-                return null;
+                // A parse failure is handed on in the task, so awaiting it throws.
+                return Task.FromException<T>(ex);
             }
         }
 
