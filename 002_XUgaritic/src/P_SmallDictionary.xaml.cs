@@ -98,9 +98,10 @@ namespace X_Ugaritic
             sortUgaritic = !sortUgaritic;
             
             words = Sorting(words);
-            // The sort button resets the list to all words without reapplying the search text,
-            // while the search bar keeps it.
+            // The sort button resets the list and its counter to all words without reapplying the
+            // search text, while the search bar keeps it.
             LV_words.ItemsSource = words;
+            Lbl_anzTreffer.Text = words.Count.ToString();
         }
     }
 }
