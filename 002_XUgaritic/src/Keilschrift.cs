@@ -30,7 +30,7 @@ namespace X_Ugaritic
             {
                 p_gelernt=value;
                 // Raises the event on every assignment, even when the value is unchanged.
-                OnPropertyChamged("gelernt");
+                OnPropertyChanged("gelernt");
             }
             get
             {
@@ -42,7 +42,7 @@ namespace X_Ugaritic
         // Für die Aktualisierung der Listview bei änderung übergebener Werta
         //
         public event PropertyChangedEventHandler PropertyChanged;
-        private void OnPropertyChamged(string propertyName)
+        private void OnPropertyChanged(string propertyName)
         {
             PropertyChangedEventHandler handler = PropertyChanged;
             // The handler is copied to a local first, so it cannot become null between the check
