@@ -138,19 +138,15 @@ namespace X_Ugaritic
                 {
                     case 0:
                         App._mySettings.sprache = "ar";
-                        string x = Resx.Resources.Ar;
                         break;
                     case 1:
                         App._mySettings.sprache = "en";
-                        string y = Resx.Resources.En;
                         break;
                     case 2:
                         App._mySettings.sprache = "de";
-                        string z = Resx.Resources.De;
                         break;
                     default:
                         App._mySettings.sprache = "en";
-                        string xyz = Resx.Resources.En;
                         break;
 
                 }
