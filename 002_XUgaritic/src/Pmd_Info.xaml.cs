@@ -22,7 +22,7 @@ namespace X_Ugaritic
 			this.FlowDirection = Resx.Resources.flowDirection.Contains("ToLeft") ? FlowDirection.RightToLeft : FlowDirection.LeftToRight;
 			// Topics load once per app run and are reused on later appearances.
 			if (App._info == null)
-				App._info = await XStorage.GetEmbeddedXML<List<Info>>($"{"Info"}_{App._mySettings.sprache}.xml");
+				App._info = await XStorage.GetEmbeddedXML<List<Info>>($"Info_{App._mySettings.sprache}.xml");
 			// aktRubrik is used directly as a list index, so it must be below the number of loaded
 			// topics.
 			if (App._mySettings.aktRubrik != 0)
@@ -48,7 +48,7 @@ namespace X_Ugaritic
 				return;
 
 			// Content Page neu erstellen
-			var page = (Page)Activator.CreateInstance(typeof(Pmd_InfoDetail));
+			var page = new Pmd_InfoDetail();
 			page.Title = item.hinweis;
 
 			// Seitenkontext zur Bindung angeben
