@@ -172,7 +172,7 @@ namespace X_Ugaritic {
 
         //Tastatur: Buchstaben auf den Tatsen
         private async void X_Clicked(object sender, EventArgs e) {
-            string klickedX = (sender as Button).ClassId.ToString();
+            string klickedX = (sender as Button).ClassId;
 
             switch (klickedX) {
                 case "Ⓐ": //Keyboard umschalten
