@@ -293,7 +293,7 @@ namespace X_Ugaritic {
             // char. "cancel" starts with 'c' and a dismissed sheet (null) matches no case.
             switch (action?[0].ToString()) {
                 case "↩": //store
-                    XStorage.WriteStorageFile<string>(XStorage.SerializeJson(_oldCharText + "\n\n" + Lbl_latein.Text), "keilschriftText.jsn");
+                    XStorage.WriteStorageFile(XStorage.SerializeJson(_oldCharText + "\n\n" + Lbl_latein.Text), "keilschriftText.jsn");
                     break;
 
                 case "↪": //load

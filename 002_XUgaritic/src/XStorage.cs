@@ -85,7 +85,7 @@ namespace X_Ugaritic
             return Task.FromResult("**no*data");
         }
 
-        internal static Task<bool> WriteStorageFile<T>(string data, string localFilename)
+        internal static Task<bool> WriteStorageFile(string data, string localFilename)
         {   
             string localFn = DependencyService.Get<IFileHelper>().GetLocalFilePath(localFilename);
 
