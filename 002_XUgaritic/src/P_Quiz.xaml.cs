@@ -37,7 +37,7 @@ namespace X_Ugaritic
         private async void ContentPage_Appearing(object sender, EventArgs e)
         {
             // On Android the toolbar back button is removed.
-            if (Device.RuntimePlatform == "Android") { ToolbarItems.Remove(Btn_goBack); }
+            if (Device.RuntimePlatform == Device.Android) { ToolbarItems.Remove(Btn_goBack); }
 
             if (App._alphabet == null)
             {

@@ -18,7 +18,7 @@ namespace X_Ugaritic
 
         async private void ContentPage_Appearing(object sender, EventArgs e)
         {
-            if(Device.RuntimePlatform == "Android")
+            if(Device.RuntimePlatform == Device.Android)
             {
                 ToolbarItems.Remove(Btn_goBack);
             }
@@ -54,7 +54,7 @@ namespace X_Ugaritic
                     
                     var unicode = new Label { FontSize = 35, FontAttributes = FontAttributes.Bold, TextColor = Color.White, VerticalTextAlignment = TextAlignment.Start, HorizontalTextAlignment = TextAlignment.Center };
                     unicode.SetBinding(Label.TextProperty, "code_hex");
-                    if(Device.RuntimePlatform == "Android")
+                    if(Device.RuntimePlatform == Device.Android)
                     {
                         // The glyph font is set only on Android.
                         unicode.FontFamily = "NotoSansUgaritic-Regular.ttf#Noto Sans Ugaritic";

@@ -35,7 +35,7 @@ namespace X_Ugaritic
 			}
 
 			this.Title = Resx.Resources.appName;
-			if (Xamarin.Forms.Device.RuntimePlatform == "Android")
+			if (Xamarin.Forms.Device.RuntimePlatform == Device.Android)
 				this.ToolbarItems.Remove(Btn_goBack);
 
 			base.OnAppearing();
